@@ -59,18 +59,18 @@ namespace Velrero
         }
         public void OpenLoginWindow()
         {
-            // The other window is closed before the new one is created, so the two windows swap
-            // rather than stack.
-            _MainWindow?.Close();
+            // The other window is closed once the new one is open, so the two windows swap rather
+            // than stack; closing the last open window first would end the app's event loop.
             _LoginWindow = new LoginWindow();
             _LoginWindow.Activate();
+            _MainWindow?.Close();
         }
 
         public void OpenMainWindow()
         {
-            _LoginWindow?.Close();
             _MainWindow = new MainWindow();
             _MainWindow.Activate();
+            _LoginWindow?.Close();
         }
     }
 }

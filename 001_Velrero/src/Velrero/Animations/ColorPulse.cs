@@ -24,7 +24,7 @@ namespace Velrero.Animations
 
         private static readonly DependencyProperty HandlerProperty =
                    DependencyProperty.RegisterAttached("Handler", typeof(RoutedEventHandler), typeof(ColorPulse), new PropertyMetadata(null));
-         public static void Start(Control button, Windows.UI.Color? to = null)
+         public static void Start(Control button, global::Windows.UI.Color? to = null)
         {
             // Stopping first restores any background saved by an earlier pulse, so the brush saved
             // next is the real one and not a pulse brush.
@@ -71,14 +71,14 @@ namespace Velrero.Animations
                 button.ClearValue(SbProperty);
             }
 
-            // With no saved brush the background is cleared, so a control that started with a null
-            // background ends with one.
+            // With no saved brush under a running pulse the background is cleared, so a control that
+            // started with a null background ends with one; a control that is not pulsing keeps its own.
             if (button.GetValue(OldBgProperty) is Brush oldBg)
             {
                 button.Background = oldBg;
                 button.ClearValue(OldBgProperty);
             }
-            else
+            else if (button.GetValue(BrushProperty) != null)
             {
                 button.Background = null;
             }
