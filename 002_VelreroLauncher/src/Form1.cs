@@ -41,7 +41,7 @@ namespace Velrero.Launcher
                 return;
             }
 
-            Process.Start(Path.Combine(AppContext.BaseDirectory, "bin", "Velrero.Client.exe"));
+            Process.Start(AppUpdate.ClientExe);
             Close();
         }
 
