@@ -18,11 +18,13 @@ namespace Velrero.Windows
             messageText.Text = "";
 
             // An empty field is marked, and the database is not asked.
-            if (loginBox.Text.Length == 0)
+            var loginEmpty = loginBox.Text.Length == 0;
+            var passwordEmpty = passwordBox.Password.Length == 0;
+            if (loginEmpty)
                 ColorPulse.Start(loginBox);
-            if (passwordBox.Password.Length == 0)
+            if (passwordEmpty)
                 ColorPulse.Start(passwordBox);
-            if (loginBox.Text.Length == 0 || passwordBox.Password.Length == 0)
+            if (loginEmpty || passwordEmpty)
                 return;
 
             if (DBWrapper.DB.Login(loginBox.Text, passwordBox.Password))
