@@ -7,7 +7,7 @@ namespace Microsoft.Windows.Foundation.UndockedRegFreeWinRTCS
         static internal void AccessWindowsAppSDK()
         {
             // This must be set before the load call, so the runtime is found beside the app.
-            System.Environment.SetEnvironmentVariable("MICROSOFT_WINDOWSAPPRUNTIME_BASE_DIRECTORY", AppContext.BaseDirectory);
+            global::System.Environment.SetEnvironmentVariable("MICROSOFT_WINDOWSAPPRUNTIME_BASE_DIRECTORY", AppContext.BaseDirectory);
             NativeMethods.WindowsAppRuntime_EnsureIsLoaded();
         }
     }
