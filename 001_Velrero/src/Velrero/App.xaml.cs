@@ -32,24 +32,26 @@ namespace Velrero
         public App()
         {
             System.Console.WriteLine("Start APP");
-            // If InitializeComponent or InitPostgreSQL throws, the crash-log handlers below are
-            // never attached, and the error only reaches the console.
+            // The crash-log handlers are attached first, so an error of InitializeComponent or
+            // InitPostgreSQL, which is rethrown, reaches the log too and the app does not go on
+            // without its resources or database.
+            // The path is relative, so the log goes to the current working directory. Each
+            // error is appended, and the file is created if it does not exist.
+            AppDomain.CurrentDomain.UnhandledException += (_, e) => File.AppendAllText("startup_crash.log", e.ExceptionObject?.ToString() + Environment.NewLine);
+            TaskScheduler.UnobservedTaskException += (_, e) => File.AppendAllText("startup_crash.log", e.Exception?.ToString() + Environment.NewLine);
+            this.UnhandledException += (_, e) => File.AppendAllText("startup_crash.log", e.Exception?.ToString() + Environment.NewLine);
             try
             {
                 this.InitializeComponent();
                 // The pool holds at most 100 connections. Connecting waits up to 15 s and each
                 // command up to 30 s before timing out.
                 Velrero.DBWrapper.DB.InitPostgreSQL("Host=localhost;Port=5432;Username=postgres;Password=CHANGE_ME;Database=postgres;Pooling=true;Minimum Pool Size=0;Maximum Pool Size=100;Timeout=15;Command Timeout=30;Application Name=Velrero.WinUI3;");
-                // The path is relative, so the log goes to the current working directory. Each
-                // error is appended, and the file is created if it does not exist.
-                AppDomain.CurrentDomain.UnhandledException += (_, e) => File.AppendAllText("startup_crash.log", e.ExceptionObject?.ToString() + Environment.NewLine);
-                TaskScheduler.UnobservedTaskException += (_, e) => File.AppendAllText("startup_crash.log", e.Exception?.ToString() + Environment.NewLine);
-                this.UnhandledException += (_, e) => File.AppendAllText("startup_crash.log", e.Exception?.ToString() + Environment.NewLine);
 
             }
             catch (Exception err)
             {
                 System.Console.WriteLine(err.ToString());
+                throw;
             }
         }
 

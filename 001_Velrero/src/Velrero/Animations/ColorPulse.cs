@@ -94,6 +94,9 @@ namespace Velrero.Animations
         private static readonly DependencyProperty PulseStoryboardProperty =
             DependencyProperty.RegisterAttached("PulseStoryboard", typeof(Storyboard), typeof(OpacityPulse), new PropertyMetadata(null));
 
+        private static readonly DependencyProperty HandlerProperty =
+            DependencyProperty.RegisterAttached("Handler", typeof(RoutedEventHandler), typeof(OpacityPulse), new PropertyMetadata(null));
+
         public static void Start(Microsoft.UI.Xaml.Controls.Primitives.ButtonBase button)
         {
             Stop(button);
@@ -115,13 +118,15 @@ namespace Velrero.Animations
 
             RoutedEventHandler? handler = null;
             // The handler removes itself, so one click stops the pulse and leaves no handler
-            // attached.
+            // attached; Stop removes it too, so a pulse stopped from code or started again
+            // leaves none behind.
             handler = (_, _) =>
             {
                 Stop(button);
                 button.Click -= handler;
             };
             button.Click += handler;
+            button.SetValue(HandlerProperty, handler);
 
             button.SetValue(PulseStoryboardProperty, storyboard);
 
@@ -137,6 +142,12 @@ namespace Velrero.Animations
                 // Opacity is set back to 1 by hand, the value the pulse starts from.
                 button.Opacity = 1;
                 button.ClearValue(PulseStoryboardProperty);
+            }
+
+            if (button.GetValue(HandlerProperty) is RoutedEventHandler handler)
+            {
+                button.Click -= handler;
+                button.ClearValue(HandlerProperty);
             }
         }
     }
