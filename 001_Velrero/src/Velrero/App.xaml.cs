@@ -46,7 +46,6 @@ namespace Velrero
                 // The pool holds at most 100 connections. Connecting waits up to 15 s and each
                 // command up to 30 s before timing out.
                 Velrero.DBWrapper.DB.InitPostgreSQL("Host=localhost;Port=5432;Username=postgres;Password=CHANGE_ME;Database=postgres;Pooling=true;Minimum Pool Size=0;Maximum Pool Size=100;Timeout=15;Command Timeout=30;Application Name=Velrero.WinUI3;");
-
             }
             catch (Exception err)
             {

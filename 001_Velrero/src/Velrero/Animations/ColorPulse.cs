@@ -116,15 +116,9 @@ namespace Velrero.Animations
             Storyboard.SetTargetProperty(animation, "Opacity");
             storyboard.Children.Add(animation);
 
-            RoutedEventHandler? handler = null;
-            // The handler removes itself, so one click stops the pulse and leaves no handler
-            // attached; Stop removes it too, so a pulse stopped from code or started again
-            // leaves none behind.
-            handler = (_, _) =>
-            {
-                Stop(button);
-                button.Click -= handler;
-            };
+            // A click stops the pulse, and Stop removes the handler, so a click, a Stop from code
+            // or a new Start leaves no handler attached.
+            RoutedEventHandler handler = (_, _) => Stop(button);
             button.Click += handler;
             button.SetValue(HandlerProperty, handler);
 
