@@ -12,7 +12,7 @@ namespace Velrero.Launcher
             
             // The out value is read even when this returns false, and a non-null release without a
             // newer version means the check worked.
-            if (AppUpdate.isNewVersionAsync(out var release) && release != null)
+            if (AppUpdate.IsNewVersion(out var release) && release != null)
             {
                 InitializeApplication();
                 Application.Run(new Form1(release));

@@ -113,7 +113,7 @@ public class LauncherTests : IDisposable
     public void NewerReleaseIsDownloadedUnpackedAndStarted()
     {
         Publish("2.0.0.0");
-        Assert.True(AppUpdate.isNewVersionAsync(out var release));
+        Assert.True(AppUpdate.IsNewVersion(out var release));
 
         using var form = new Form1(release);
         ClickUpdate(form);
@@ -131,7 +131,7 @@ public class LauncherTests : IDisposable
         File.Copy(BuildClient(installed), ClientExe);
         Publish(offered);
 
-        Assert.Equal(expected, AppUpdate.isNewVersionAsync(out var release));
+        Assert.Equal(expected, AppUpdate.IsNewVersion(out var release));
         Assert.Equal(offered, release.Version);
     }
 
@@ -139,7 +139,7 @@ public class LauncherTests : IDisposable
     public void HashMismatchIsShownAndNothingIsUnpacked()
     {
         Publish("2.0.0.0", sha256: new string('0', 64));
-        Assert.True(AppUpdate.isNewVersionAsync(out var release));
+        Assert.True(AppUpdate.IsNewVersion(out var release));
 
         using var form = new Form1(release);
         var button = ClickUpdate(form);
@@ -161,7 +161,7 @@ public class LauncherTests : IDisposable
             File.WriteAllText(cfg, config);
 
         NewApp.VelreroVersion release = null;
-        ClosingMessageBox("Configuration Error", () => Assert.False(AppUpdate.isNewVersionAsync(out release)));
+        ClosingMessageBox("Configuration Error", () => Assert.False(AppUpdate.IsNewVersion(out release)));
         Assert.Null(release);
     }
 
@@ -171,7 +171,7 @@ public class LauncherTests : IDisposable
         listener.Stop();
 
         NewApp.VelreroVersion release = null;
-        ClosingMessageBox("Update Check Error", () => Assert.False(AppUpdate.isNewVersionAsync(out release)));
+        ClosingMessageBox("Update Check Error", () => Assert.False(AppUpdate.IsNewVersion(out release)));
         Assert.Null(release);
     }
 }
