@@ -23,8 +23,7 @@ namespace Velrero.Launcher
             // the client.
             if (release != null)
             {
-                var clientExe = Path.Combine(AppContext.BaseDirectory, "bin", "Velrero.Client.exe");
-                Process.Start(clientExe);
+                Process.Start(AppUpdate.ClientExe);
                 return;
             }
         }
