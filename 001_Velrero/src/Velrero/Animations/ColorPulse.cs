@@ -30,8 +30,7 @@ namespace Velrero.Animations
             // next is the real one and not a pulse brush.
             Stop(button);
 
-            var oldbg = button.Background;
-            button.SetValue(OldBgProperty, oldbg);
+            button.SetValue(OldBgProperty, button.Background);
             // The control gets its own fresh brush to animate, so a brush that other elements may
             // share is never changed.
             var brush = new SolidColorBrush(Colors.Transparent);
